@@ -84,6 +84,7 @@ public void MainDisplayRelatedToPlayer()
 				guiScript.GameMangInstance.keyPressedLeft = false;
 				// Clamped so the remaining time never shows a negative number.
 				SecondsRemainig = 0;
+				guiScript.GameMangInstance.escapeState = guiScript.EscapeState.GameOver;
 			
             }
         // Reaching exactly 0 still allows play, and only going below 0 ends the run.
@@ -97,6 +98,7 @@ public void MainDisplayRelatedToPlayer()
 		    guiScript.GameMangInstance.keyPressedRight = false;
 		    guiScript.GameMangInstance.keyPressedLeft = false;
 			Time.timeScale = 0;
+			guiScript.GameMangInstance.escapeState = guiScript.EscapeState.GameOver;
 
 			// Only levels 1 to 10 set a reason. On later levels the text keeps whatever it held
 			// before.
