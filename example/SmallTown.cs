@@ -105,6 +105,7 @@ public static class SmallTown
 		}
 		gui.LevelLocked = Enumerable.Range(0, 29).Select(i => new GameObject("LevelLocked" + i)).ToArray();
 		gui.SpeedChangImages = Enumerable.Range(0, 6).Select(i => new GameObject("SpeedChangImage" + i)).ToArray();
+		Array.ForEach(gui.SpeedChangImages, image => image.SetActive(false));
 		CamMvmBfrStrt flyBy = gui.CameraAnimation.AddComponent<CamMvmBfrStrt>();
 		flyBy.SpeedOfCam = 2;
 		flyBy.CamRotationSpeed = 5;
