@@ -57,8 +57,9 @@ public static class SmallTown
 		GameObject box = new GameObject(name);
 		box.transform.parent = parent;
 		box.transform.localPosition = new Vector3(x, 0, z);
-		box.AddComponent<Collider>().isTrigger = trigger;
-		box.GetComponent<Collider>().size = new Vector3(4, 2, 4);
+		Collider collider = box.AddComponent<Collider>();
+		collider.isTrigger = trigger;
+		collider.size = new Vector3(4, 2, 4);
 		return box;
 	}
 

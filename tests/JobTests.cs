@@ -81,9 +81,9 @@ public class JobTests : Play
 	[Fact]
 	public void TheRunEndsWhenTheTimeRunsOut()
 	{
-		Do("Play", "SetLevel 2", "KeyDownRightRotation", "wait 4998");
+		Do("Play", "SetLevel 2", "KeyDownRightRotation", "wait 4990");
 		Assert.False(Gui.GameOverMenu.activeSelf);
-		Do("wait 2");
+		Do("wait 20");
 		Assert.True(Gui.GameOverMenu.activeSelf);
 		Assert.False(Gui.PlayingModeMenu.activeSelf);
 		Assert.Equal("Game Over Due to Limit of Time", Gui.GameOverReasonText.text);

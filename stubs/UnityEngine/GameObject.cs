@@ -105,7 +105,8 @@ namespace UnityEngine
 	}
 
 	// Turns about the vertical axis only, the one axis that the scripts turn on. A positive turn
-	// takes +z toward +x. A child's localPosition is measured from its parent.
+	// takes +z toward +x. A child's localPosition is measured from its parent; position is set on
+	// objects with no parent, as the scripts do.
 	public class Transform : Component
 	{
 		public Transform parent;
