@@ -86,8 +86,9 @@ public static class SmallTown
 		GameObject body = new GameObject("PlayerTrigger");
 		body.tag = "PlayerTrigger";
 		body.transform.parent = car.transform;
-		body.AddComponent<Collider>().isTrigger = true;
-		body.GetComponent<Collider>().size = new Vector3(2, 2, 3);
+		Collider bodyBox = body.AddComponent<Collider>();
+		bodyBox.isTrigger = true;
+		bodyBox.size = new Vector3(2, 2, 3);
 
 		GameObject manager = new GameObject("GameManager");
 		guiScript gui = manager.AddComponent<guiScript>();

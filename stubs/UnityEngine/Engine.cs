@@ -61,20 +61,16 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours()
+		// The components of that type on the shown objects.
+		internal static List<T> Active<T>() where T : Component
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-		}
-
-		internal static List<Collider> Colliders()
-		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 		}
 
 		// Awake on every behaviour shown for the first time, and only then Start on each.
 		static void StartNew()
 		{
-			List<MonoBehaviour> behaviours = Behaviours();
+			List<MonoBehaviour> behaviours = Active<MonoBehaviour>();
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.awoken))
 			{
 				behaviour.awoken = true;
@@ -90,7 +86,7 @@ namespace UnityEngine
 		// Inactive objects get no calls, including those hidden earlier in the same pass.
 		static void Send(string method)
 		{
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
 			{
 				if (behaviour.gameObject.activeInHierarchy)
 				{
@@ -102,7 +98,7 @@ namespace UnityEngine
 		// OnTriggerEnter on a trigger's object when another collider comes inside its box.
 		static void Triggers()
 		{
-			List<Collider> colliders = Colliders();
+			List<Collider> colliders = Active<Collider>();
 			foreach (Collider trigger in colliders.Where(c => c.isTrigger))
 			{
 				foreach (Collider other in colliders.Where(c => c.gameObject != trigger.gameObject))

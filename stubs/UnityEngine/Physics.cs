@@ -41,7 +41,7 @@ namespace UnityEngine
 				end.y = 0;
 			}
 			transform.position = end;
-			Collider solid = Engine.Colliders().FirstOrDefault(c => !c.isTrigger && c != this && Overlaps(c));
+			Collider solid = Engine.Active<Collider>().FirstOrDefault(c => !c.isTrigger && c != this && Overlaps(c));
 			if (solid != null)
 			{
 				transform.position = new Vector3(start.x, end.y, start.z);
