@@ -71,7 +71,8 @@ public void MainDisplayRelatedToPlayer()
 
 
         SecondsRemainig -= Time.deltaTime;
-        if (SecondsRemainig <= 0)
+        // Once the game-over screen shows, escapeState is GameOver and this does not fire again.
+        if (SecondsRemainig <= 0 && guiScript.GameMangInstance.escapeState != guiScript.EscapeState.GameOver)
             {
                 AdsAPI.Instance.GameOverAD(); 
 

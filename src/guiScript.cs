@@ -534,6 +534,7 @@ public class guiScript : MonoBehaviour
 		PlayingModeMenu.SetActive( true);
 		PauseMenu.SetActive(false);
 		Time.timeScale = 1;
+		escapeState = EscapeState.PlayingMenu;
 		if(PlayerPrefs.HasKey("musicstate"))
 		{
 			int temp = PlayerPrefs.GetInt("musicstate");

@@ -91,7 +91,8 @@ public class JobTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, Car.speed);
 		Assert.False(Gui.keyPressedRight);
-		Assert.Contains("AdsAPI.GameOverAD", log.ToString());
+		// Asked for once, not again on each frame the game-over screen shows.
+		Assert.Single(log.ToString().Split('\n'), l => l.Trim() == "AdsAPI.GameOverAD");
 	}
 
 	[Fact]
