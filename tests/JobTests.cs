@@ -45,8 +45,8 @@ public class JobTests : Play
 	{
 		Do("Play", "SetLevel 7");
 		AtStart(7);
-		Assert.Equal(new[] { 6 }, Enumerable.Range(0, 30).Where(i => Levels.endPoints[i].activeSelf));
-		Assert.Equal(new[] { 6 }, Enumerable.Range(0, 30).Where(i => Levels.ContentsForLevel[i].activeSelf));
+		Assert.Equal(new[] { 6 }, Shown(Levels.endPoints));
+		Assert.Equal(new[] { 6 }, Shown(Levels.ContentsForLevel));
 		Assert.True(Gui.PlayingModeMenu.activeSelf);
 		Assert.True(Gui.CarFollowingCamera.activeSelf);
 		Assert.False(Gui.CameraAnimation.activeSelf);
@@ -75,7 +75,7 @@ public class JobTests : Play
 		Assert.Equal("40", Gui.speedText.text);
 		Assert.Equal("0", Gui.scoreText.text);
 		Assert.Equal("99", Gui.RemainingTimeText.text);
-		Assert.Equal(new[] { 2 }, Enumerable.Range(0, 6).Where(i => Gui.SpeedChangImages[i].activeSelf));
+		Assert.Equal(new[] { 2 }, Shown(Gui.SpeedChangImages));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,12 @@ public abstract class Play
 	protected static void Complete(int n)
 	{
 		Do("Play", "SetLevel " + n, "KeyDownEvent", "wait 200");
+	}
+
+	// The indexes of the objects shown.
+	protected static int[] Shown(GameObject[] objects)
+	{
+		return Enumerable.Range(0, objects.Length).Where(i => objects[i].activeSelf).ToArray();
 	}
 
 	protected static void AtStart(int n)

@@ -17,11 +17,6 @@ public class RuleTests : Play
 		return n <= 10 ? 100 : n <= 20 ? 150 : 200;
 	}
 
-	static int[] Shown(GameObject[] objects)
-	{
-		return Enumerable.Range(0, objects.Length).Where(i => objects[i].activeSelf).ToArray();
-	}
-
 	[Theory]
 	[MemberData(nameof(Levels1To30))]
 	public void SetLevelUsesTheLevelsPointsAndTimeBand(int n)
