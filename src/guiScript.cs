@@ -537,8 +537,7 @@ public class guiScript : MonoBehaviour
 		escapeState = EscapeState.PlayingMenu;
 		if(PlayerPrefs.HasKey("musicstate"))
 		{
-			int temp = PlayerPrefs.GetInt("musicstate");
-			if(temp == 0)
+			if(PlayerPrefs.GetInt("musicstate") == 0)
 			{
 				soundScript.SoundInstance.gameAudio[0].mute = false;
 			}
@@ -1331,8 +1330,7 @@ public class guiScript : MonoBehaviour
 		// Same music restore as PlayInPauseMode. It unmutes only when the saved musicstate is 0.
 		if(PlayerPrefs.HasKey("musicstate"))
 		{
-			int temp = PlayerPrefs.GetInt("musicstate");
-			if(temp == 0)
+			if(PlayerPrefs.GetInt("musicstate") == 0)
 			{
 				soundScript.SoundInstance.gameAudio[0].mute = false;
 			}
