@@ -10,7 +10,7 @@ public class ScoringScript : MonoBehaviour
 	public int FreeModeScoreIncr;
 	public int FreeModeViolationIncr;
 
-	float showMaxSpeed;
+	float shownSpeed;
 	public float SecondsRemainig;
 
 	
@@ -52,9 +52,9 @@ public void MainDisplayRelatedToPlayer()
 			
 		// The displayed speed is ten times the internal value with the sign dropped, so a speed of
 		// -2.34 shows as 23.
-		showMaxSpeed = Player.PlayerScript.speed * 10;
-		showMaxSpeed = Mathf.Abs (showMaxSpeed);
-		guiScript.GameMangInstance.speedText.text = showMaxSpeed.ToString("F0");	
+		shownSpeed = Player.PlayerScript.speed * 10;
+		shownSpeed = Mathf.Abs (shownSpeed);
+		guiScript.GameMangInstance.speedText.text = shownSpeed.ToString("F0");	
         
 		//To show the score on the top
 		guiScript.GameMangInstance.scoreText.text = limitOfViolations.ToString();
