@@ -27,7 +27,7 @@ public class guiScript : MonoBehaviour
 	private GameObject player;
 	public GameObject soundOffbtnForMenu;
 	/// <summary>
-	/// Not read anywhere in this class. Any use of it lies with other scripts or the scene.
+	/// One lock for each level from level 2 on. LevelManager.CheckLocks hides those already unlocked.
 	/// </summary>
 	public GameObject[] LevelLocked;
 	public GameObject[] SpeedChangImages;
